@@ -1,0 +1,62 @@
+using UnityEngine;
+
+
+public class FinishLine : MonoBehaviour
+{
+    public Player playerscript;
+
+    public GameController GC;
+
+    /// <summary>
+    /// Trigger and collision paths apply the same result. The tag decides which counters change,
+    /// and either result ends the race.
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D target)
+    {
+
+        print("Collision!");
+        if (target.tag == "Player")
+        {
+            print("Collision!");
+            // A win adds to the single-mode total and the streak. A loss below resets the streak
+            // to 0.
+            GameManager.GM.WinsSingle++;
+            GameManager.GM.WinsRowSingle++;
+            playerscript.GameRunning = false;
+
+            GC.GameWin();
+        }
+        if (target.tag == "Computer")
+        {
+            GameManager.GM.LossesSingle++;
+            GameManager.GM.WinsRowSingle = 0;
+            playerscript.GameRunning = false;
+
+            GC.GameLose();
+        }
+    }
+
+    /// <summary>
+    /// Mirrors OnTriggerEnter2D for a finish line set up as a solid collider.
+    /// </summary>
+    private void OnCollisionEnter2D(Collision2D coll)
+    {
+        if (coll.gameObject.tag == "Player")
+        {
+            print("Collision!");
+            GameManager.GM.WinsSingle++;
+            GameManager.GM.WinsRowSingle++;
+            playerscript.GameRunning = false;
+
+            GC.GameWin();
+        }
+        if (coll.gameObject.tag == "Computer")
+        {
+            GameManager.GM.LossesSingle++;
+            GameManager.GM.WinsRowSingle = 0;
+            playerscript.GameRunning = false;
+
+            GC.GameLose();
+        }
+    }
+}
