@@ -174,8 +174,9 @@ public class GameController : MonoBehaviour
         GameManager.GM.WinsRowSingle++;
         GameManager.GM.Save();
         // The rating prompt replaces the win screen. In that case the best score is not updated
-        // here; GameResult later shows the win screen. TimeDiffRate is never assigned in the shown
-        // code, so its Minutes stays 0.
+        // here; GameResult later shows the win screen. TimeDiffRate is the time since LastRated.
+        Current = DateTime.Now;
+        TimeDiffRate = Current - GameManager.GM.LastRated;
         if (!GameManager.GM.Rated && GameManager.GM.BestScore <= 60f && TimeDiffRate.Minutes >= 5)
         {
             RateAppUI.SetActive(true);
@@ -207,9 +208,7 @@ public class GameController : MonoBehaviour
         GameManager.GM.LossesSingle++;
         GameManager.GM.WinsRowSingle = 0;
         GameManager.GM.Save();
-        // In the loss path the first game is detected by TimesGameStarted == 0, while the win path
-        // uses 1.
-        if (GameManager.GM.TimesGameStarted == 0)
+        if (GameManager.GM.TimesGameStarted == 1)
         {
             GameManager.GM.BestScore = playerscript.ScoreTimer;
             GameManager.GM.Save();

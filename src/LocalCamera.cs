@@ -111,8 +111,7 @@ public class LocalCamera : MonoBehaviour
     }
     public void FollowPlayer()
     {
-        // Small random shake added every frame. Only its x part is used, and it is applied to all
-        // three axes.
+        // Small random shake added every frame, each axis with its own part.
         Vector3 offsetPos = (Vector3)Random.insideUnitCircle * 0.05f;
         // The camera follows the player with the larger z. On a tie it follows player1.
         if (player1.transform.position.z >= player2.transform.position.z)
@@ -120,7 +119,7 @@ public class LocalCamera : MonoBehaviour
             float targetX = player1.transform.position.x + 5.12f;
             float targetY = player1.transform.position.y + 3.2f;
             float targetZ = player1.transform.position.z + 9.89f;
-            transform.position = new Vector3(targetX + offsetPos.x, targetY + offsetPos.x, targetZ + offsetPos.x);
+            transform.position = new Vector3(targetX + offsetPos.x, targetY + offsetPos.y, targetZ + offsetPos.z);
             transform.rotation = Quaternion.Euler(9.238001f, -143.558f, 0.831f);
         }
         else if(player1.transform.position.z < player2.transform.position.z)
@@ -128,7 +127,7 @@ public class LocalCamera : MonoBehaviour
             float targetX = player2.transform.position.x + 13.64f;
             float targetY =  player2.transform.position.y + 3.257493f;
             float targetZ = player2.transform.position.z + 9.89f;
-            transform.position = new Vector3(targetX + offsetPos.x, targetY + offsetPos.x, targetZ + offsetPos.x);
+            transform.position = new Vector3(targetX + offsetPos.x, targetY + offsetPos.y, targetZ + offsetPos.z);
             transform.rotation = Quaternion.Euler(9.238001f, -143.558f, 0.831f);
         }
     }
