@@ -169,7 +169,8 @@ public static class Scenes
                 }
                 else if (typeof(Component).IsAssignableFrom(type))
                 {
-                    field.SetValue(script, Child(field.Name, script.transform, true).AddComponent(type));
+                    GameObject child = Child(field.Name, script.transform, true);
+                    field.SetValue(script, child.GetComponent(type) ?? child.AddComponent(type));
                 }
                 else if (type == typeof(AudioMixer))
                 {
