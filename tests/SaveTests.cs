@@ -1,41 +1,59 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class SaveTests : IDisposable
+public class SaveTests : GameTest
 {
-    readonly string folder = Directory.CreateTempSubdirectory().FullName;
-
-    public SaveTests()
+    [Serializable]
+    class Intruder
     {
-        Application.persistentDataPath = folder;
-    }
-
-    public void Dispose()
-    {
-        Directory.Delete(folder, true);
     }
 
     [Fact]
-    public void LoadReadsBackWhatSaveWrote()
+    public void LoadReadsBackEveryFieldThatSaveWrote()
     {
-        GameManager saved = new GameObject("GameManager").AddComponent<GameManager>();
-        saved.WinsSingle = 4;
-        saved.TimesLocal = 7;
-        saved.BestScore = 42.5f;
-        saved.Arrow3 = true;
-        saved.Background2Unlocked = true;
-        saved.Avatar = 6;
-        saved.LastRated = new DateTime(2026, 1, 2, 3, 4, 5);
+        FieldInfo[] fields = typeof(GameManager).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+        GameManager saved = new GameObject("Saved").AddComponent<GameManager>();
+        for (int i = 0; i < fields.Length; i++)
+        {
+            FieldInfo field = fields[i];
+            object value = field.FieldType == typeof(int) ? i
+                : field.FieldType == typeof(float) ? i + 0.5f
+                : field.FieldType == typeof(bool) ? !(bool)field.GetValue(saved)
+                : field.FieldType == typeof(string) ? "Name" + i
+                : (object)new DateTime(2026, 1, 2, 3, 4, 5).AddDays(i);
+            field.SetValue(saved, value);
+        }
         saved.Save();
 
-        GameManager loaded = new GameObject("GameManager").AddComponent<GameManager>();
-        loaded.Load();
+        GameManager loaded = Saved();
+        foreach (FieldInfo field in fields)
+        {
+            Assert.True(Equals(field.GetValue(saved), field.GetValue(loaded)), field.Name);
+        }
+    }
 
-        Assert.Equal((4, 7, 42.5f, true, true, 6), (loaded.WinsSingle, loaded.TimesLocal, loaded.BestScore, loaded.Arrow3, loaded.Background2Unlocked, loaded.Avatar));
-        Assert.Equal(saved.LastRated, loaded.LastRated);
+    [Fact]
+    public void WithoutASaveFileTheGameStartsFromTheDefaults()
+    {
+        Do("load Main", "wait 0.02");
+        GameManager progress = GameManager.GM;
+        Assert.True(progress.Music && progress.Sound && progress.Ads);
+        Assert.True(progress.Arrow1Unlocked && progress.Background1Unlocked && !progress.Arrow2Unlocked);
+        Assert.Equal((0, 0, 0, 0f), (progress.WinsSingle, progress.TimesGameStarted, progress.Avatar, progress.BestScore));
+    }
+
+    [Fact]
+    public void ASaveFileNamingAnotherTypeIsRefused()
+    {
+        using (FileStream file = File.Create(Application.persistentDataPath + "/playerInfo.dat"))
+        {
+            new BinaryFormatter().Serialize(file, new Intruder());
+        }
+        Assert.Throws<SerializationException>(() => new GameObject("GameManager").AddComponent<GameManager>().Load());
     }
 }
