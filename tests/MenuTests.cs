@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -7,21 +6,16 @@ public class MenuTests : GameTest
     [Fact]
     public void CountersUnlockTheShopAndPicksShowInTheRace()
     {
-        Action<GameManager> counters = progress =>
+        Seed(progress =>
         {
-            progress.WinsRowSingle = 2;
-            progress.WinsRowLocal = 2;
+            progress.WinsRowSingle = progress.WinsRowLocal = progress.WinsRowOnline = 2;
             progress.TimesGameStarted = 24;
-            progress.WinsRowOnline = 2;
-            progress.WinsSingle = 24;
+            progress.WinsSingle = progress.TimesOnline = 24;
             progress.TimesLocal = 9;
-            progress.TimesOnline = 24;
-        };
-        Seed(counters);
+        });
         Do("load Main", "wait 0.02");
         Shop shop = Find<Shop>();
         AssertUnlocked(shop, false);
-        counters(GameManager.GM);
         GameManager.GM.WinsRowSingle = GameManager.GM.WinsRowLocal = GameManager.GM.WinsRowOnline = 3;
         GameManager.GM.TimesGameStarted = 50;
         GameManager.GM.WinsSingle = GameManager.GM.TimesOnline = 25;

@@ -91,7 +91,6 @@ namespace UnityEngine
         {
             Component component = (Component)Activator.CreateInstance(componentType);
             component.gameObject = this;
-            component.name = name;
             components.Add(component);
             return component;
         }
