@@ -99,7 +99,8 @@ public static class Program
     }
 
     /// <summary>
-    /// The scene's name, then each object active in the hierarchy with its text, its image and a cart's z.
+    /// The scene's name, then each object active in the hierarchy with its text, its image, a cart's z,
+    /// the camera's position, a sound that plays and the music volume that a script set on the mixer.
     /// </summary>
     static void Screen()
     {
@@ -128,6 +129,21 @@ public static class Program
             if (gameObject.GetComponent<Rigidbody>() != null)
             {
                 line += " z " + gameObject.transform.position.z.ToString("0.0", CultureInfo.InvariantCulture);
+            }
+            if (gameObject.GetComponent<CameraMovement>() != null || gameObject.GetComponent<LocalCamera>() != null)
+            {
+                Vector3 position = gameObject.transform.position;
+                line += " at " + string.Join(" ", Array.ConvertAll(new[] { position.x, position.y, position.z }, axis => axis.ToString("0.00", CultureInfo.InvariantCulture)));
+            }
+            AudioSource audio = gameObject.GetComponent<AudioSource>();
+            if (audio != null && audio.isPlaying)
+            {
+                line += " playing";
+            }
+            SoundManager sound = gameObject.GetComponent<SoundManager>();
+            if (sound != null && sound.MasterMixer.GetFloat("MusicVolume", out float musicVolume))
+            {
+                line += " music " + musicVolume.ToString("0.##", CultureInfo.InvariantCulture);
             }
             Console.WriteLine(line);
         }
