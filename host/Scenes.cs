@@ -47,10 +47,7 @@ public static class Scenes
         Add<GameManager>("GameManager");
         Add<SoundManager>("SoundManager");
         GameController controller = Add<GameController>("GameController");
-        controller.TM = Child("TM", controller.transform, false);
-        controller.timer = Child("timer", controller.TM.transform, true).AddComponent<Text>();
-        controller.LoadingPanel = Child("LoadingPanel", controller.transform, false);
-        controller.ProgressBar = Child("ProgressBar", controller.LoadingPanel.transform, true).AddComponent<Image>();
+        (controller.TM, controller.timer, controller.LoadingPanel, controller.ProgressBar) = Panels(controller.transform);
         CameraMovement camera = Add<CameraMovement>("Camera");
         camera.StartPoint = IntroStart;
         camera.FinishPoint = IntroFinish;
@@ -79,10 +76,7 @@ public static class Scenes
         Add<GameManager>("GameManager");
         Add<SoundManager>("SoundManager");
         LocalManager manager = Add<LocalManager>("LocalManager");
-        manager.TM = Child("TM", manager.transform, false);
-        manager.timer = Child("timer", manager.TM.transform, true).AddComponent<Text>();
-        manager.LoadingPanel = Child("LoadingPanel", manager.transform, false);
-        manager.ProgressBar = Child("ProgressBar", manager.LoadingPanel.transform, true).AddComponent<Image>();
+        (manager.TM, manager.timer, manager.LoadingPanel, manager.ProgressBar) = Panels(manager.transform);
         LocalCamera camera = Add<LocalCamera>("Camera");
         camera.StartPoint = IntroStart;
         camera.FinishPoint = IntroFinish;
@@ -114,6 +108,17 @@ public static class Scenes
         child.transform.parent = parent;
         child.SetActive(active);
         return child;
+    }
+
+    /// <summary>
+    /// A race's hidden timer panel with its text, and its hidden loading panel with its bar.
+    /// </summary>
+    static (GameObject, Text, GameObject, Image) Panels(Transform parent)
+    {
+        GameObject timerPanel = Child("TM", parent, false);
+        Text timer = Child("timer", timerPanel.transform, true).AddComponent<Text>();
+        GameObject loadingPanel = Child("LoadingPanel", parent, false);
+        return (timerPanel, timer, loadingPanel, Child("ProgressBar", loadingPanel.transform, true).AddComponent<Image>());
     }
 
     static Sprite[] Sprites(string name, int count)
