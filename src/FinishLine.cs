@@ -18,18 +18,13 @@ public class FinishLine : MonoBehaviour
         if (target.tag == "Player")
         {
             print("Collision!");
-            // A win adds to the single-mode total and the streak. A loss below resets the streak
-            // to 0.
-            GameManager.GM.WinsSingle++;
-            GameManager.GM.WinsRowSingle++;
+            // GameWin and GameLose count the result and save it.
             playerscript.GameRunning = false;
 
             GC.GameWin();
         }
         if (target.tag == "Computer")
         {
-            GameManager.GM.LossesSingle++;
-            GameManager.GM.WinsRowSingle = 0;
             playerscript.GameRunning = false;
 
             GC.GameLose();
@@ -44,16 +39,12 @@ public class FinishLine : MonoBehaviour
         if (coll.gameObject.tag == "Player")
         {
             print("Collision!");
-            GameManager.GM.WinsSingle++;
-            GameManager.GM.WinsRowSingle++;
             playerscript.GameRunning = false;
 
             GC.GameWin();
         }
         if (coll.gameObject.tag == "Computer")
         {
-            GameManager.GM.LossesSingle++;
-            GameManager.GM.WinsRowSingle = 0;
             playerscript.GameRunning = false;
 
             GC.GameLose();

@@ -177,7 +177,7 @@ public class GameController : MonoBehaviour
         // here; GameResult later shows the win screen. TimeDiffRate is the time since LastRated.
         Current = DateTime.Now;
         TimeDiffRate = Current - GameManager.GM.LastRated;
-        if (!GameManager.GM.Rated && GameManager.GM.BestScore <= 60f && TimeDiffRate.Minutes >= 5)
+        if (!GameManager.GM.Rated && GameManager.GM.BestScore <= 60f && TimeDiffRate.TotalMinutes >= 5)
         {
             RateAppUI.SetActive(true);
             GameManager.GM.LastRated = Current;
@@ -185,9 +185,9 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            // Smaller ScoreTimer is better: BestScore keeps the lowest time. On the first game it
-            // is overwritten unconditionally so it does not start from 0.
-            if (GameManager.GM.TimesGameStarted == 1)
+            // Smaller ScoreTimer is better: BestScore keeps the lowest time. While it is 0 (no win
+            // yet) it is overwritten unconditionally.
+            if (GameManager.GM.BestScore == 0f)
             {
                 GameManager.GM.BestScore = playerscript.ScoreTimer;
                 GameManager.GM.Save();
@@ -208,17 +208,6 @@ public class GameController : MonoBehaviour
         GameManager.GM.LossesSingle++;
         GameManager.GM.WinsRowSingle = 0;
         GameManager.GM.Save();
-        if (GameManager.GM.TimesGameStarted == 1)
-        {
-            GameManager.GM.BestScore = playerscript.ScoreTimer;
-            GameManager.GM.Save();
-        }
-        // Only replaces the stored value with an equal or faster time.
-        if (playerscript.ScoreTimer <= GameManager.GM.BestScore)
-        {
-            GameManager.GM.BestScore = playerscript.ScoreTimer;
-            GameManager.GM.Save();
-        }
         SM.StartCoroutine("PlayWin1");
     }
     /// <summary>

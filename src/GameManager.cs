@@ -176,16 +176,27 @@ public class GameManager : MonoBehaviour {
     }
     public void Load()
     {
-        // If there is no save file, all fields keep their defaults: Music, Sound and Ads are true
-        // and everything else is zero or false.
+        // If there is no save file, or it can't be read, all fields keep their defaults: Music,
+        // Sound and Ads are true and everything else is zero or false.
         if (File.Exists(Application.persistentDataPath + "/playerInfo.dat"))
         {
             BinaryFormatter formatter = new BinaryFormatter();
             // The binder is set only for reading. Writing uses a plain formatter.
             formatter.Binder = new PlayerDataBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
-            var pdata = (PlayerData)formatter.Deserialize(file);
-            file.Close();
+            PlayerData pdata;
+            try
+            {
+                pdata = (PlayerData)formatter.Deserialize(file);
+            }
+            catch (SerializationException)
+            {
+                return;
+            }
+            finally
+            {
+                file.Close();
+            }
             BestScore = pdata.BestScore;
             WinsSingle = pdata.WinsSingle;
             LossesSingle = pdata.LossesSingle;

@@ -159,9 +159,9 @@ public class LocalManager : MonoBehaviour
         GameManager.GM.WinsLocal++;
         GameManager.GM.WinsRowLocal++;
         GameManager.GM.Save();
-        // On the first game there is no earlier best, so the stored value is replaced outright
-        // rather than compared.
-        if (GameManager.GM.TimesGameStarted == 1)
+        // While there is no best yet (0), the stored value is replaced outright rather than
+        // compared.
+        if (GameManager.GM.BestScore == 0f)
         {
             GameManager.GM.BestScore = playerscript.ScoreTimer;
             GameManager.GM.Save();

@@ -35,11 +35,12 @@ public class PartsTests : GameTest
         Do("load Single", "wait 6", "touch FinishLine Player");
         Assert.False(Find<Player>().GameRunning);
         Assert.True(Find<GameController>().GameWonUI.activeSelf);
+        Assert.Equal((1, 1), (Saved().WinsSingle, Saved().WinsRowSingle));
 
         Do("GameController.ResetLevel", "wait 6", "touch FinishLine Computer");
         Assert.False(Find<Player>().GameRunning);
         Assert.True(Find<GameController>().GameLostUI.activeSelf && !Find<GameController>().GameWonUI.activeSelf);
-        Assert.Equal(0, Saved().WinsRowSingle);
+        Assert.Equal((1, 1, 0), (Saved().WinsSingle, Saved().LossesSingle, Saved().WinsRowSingle));
     }
 
     [Fact]

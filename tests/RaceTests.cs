@@ -35,9 +35,9 @@ public class RaceTests : GameTest
     }
 
     [Fact]
-    public void WithoutTapsTheComputerWinsAndTheFirstTimeIsTheBest()
+    public void WithoutTapsTheComputerWinsAndOnlyAWinSetsTheBestTime()
     {
-        Seed(progress => progress.WinsRowSingle = 2);
+        Seed(progress => { progress.WinsRowSingle = 2; progress.Rated = true; });
         Do("load Single", "wait 0.02");
         GameController controller = Find<GameController>();
         WaitFor(() => controller.GameLostUI.activeSelf, 80f);
@@ -45,8 +45,13 @@ public class RaceTests : GameTest
         Assert.True(Find<ComputerPlayer>().transform.position.z > 1630f);
         GameManager saved = Saved();
         Assert.Equal((1, 0), (saved.LossesSingle, saved.WinsRowSingle));
-        Assert.InRange(saved.BestScore, Find<Player>().ScoreTimer - 0.2f, Find<Player>().ScoreTimer);
-        Assert.True(saved.BestScore > 20f);
+        Assert.Equal(0f, saved.BestScore);
+
+        Do("GameController.ResetLevel");
+        WaitForCountdown(() => { });
+        Do("wait 1", "touch FinishLine Player");
+        Assert.Equal(Find<Player>().ScoreTimer, Saved().BestScore);
+        Assert.True(Saved().BestScore > 0f);
     }
 
     [Fact]
@@ -134,7 +139,7 @@ public class RaceTests : GameTest
     [Fact]
     public void TheRatingPromptShowsOnceAfterSomeMinutes()
     {
-        Seed(progress => progress.LastRated = DateTime.Now.AddMinutes(-10));
+        Seed(progress => progress.LastRated = DateTime.Now.AddMinutes(-62));
         Do("load Single");
         WaitForCountdown(() => { });
         GameController controller = Find<GameController>();

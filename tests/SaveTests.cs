@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using Xunit;
@@ -48,12 +47,21 @@ public class SaveTests : GameTest
     }
 
     [Fact]
-    public void ASaveFileNamingAnotherTypeIsRefused()
+    public void ASaveFileThatCantBeReadLeavesTheDefaultsAndIsWrittenAgain()
     {
-        using (FileStream file = File.Create(Application.persistentDataPath + "/playerInfo.dat"))
+        string path = Application.persistentDataPath + "/playerInfo.dat";
+        Seed(progress => progress.WinsSingle = 3);
+        File.WriteAllBytes(path, File.ReadAllBytes(path)[..100]);
+        Do("load Main", "wait 0.02");
+        Assert.True(GameManager.GM.Arrow1Unlocked && GameManager.GM.Background1Unlocked && GameManager.GM.Music);
+        Assert.Equal(0, GameManager.GM.WinsSingle);
+        GameManager.GM.Save();
+        Assert.True(Saved().Arrow1Unlocked);
+
+        using (FileStream file = File.Create(path))
         {
             new BinaryFormatter().Serialize(file, new Intruder());
         }
-        Assert.Throws<SerializationException>(() => new GameObject("GameManager").AddComponent<GameManager>().Load());
+        Assert.False(Saved().Arrow1Unlocked);
     }
 }
