@@ -40,7 +40,8 @@ public class PartsTests : GameTest
         Do("GameController.ResetLevel", "wait 6", "touch FinishLine Computer");
         Assert.False(Find<Player>().GameRunning);
         Assert.True(Find<GameController>().GameLostUI.activeSelf && !Find<GameController>().GameWonUI.activeSelf);
-        Assert.Equal((1, 1, 0), (Saved().WinsSingle, Saved().LossesSingle, Saved().WinsRowSingle));
+        GameManager saved = Saved();
+        Assert.Equal((1, 1, 0), (saved.WinsSingle, saved.LossesSingle, saved.WinsRowSingle));
     }
 
     [Fact]

@@ -50,8 +50,9 @@ public class RaceTests : GameTest
         Do("GameController.ResetLevel");
         WaitForCountdown(() => { });
         Do("wait 1", "touch FinishLine Player");
-        Assert.Equal(Find<Player>().ScoreTimer, Saved().BestScore);
-        Assert.True(Saved().BestScore > 0f);
+        saved = Saved();
+        Assert.Equal(Find<Player>().ScoreTimer, saved.BestScore);
+        Assert.True(saved.BestScore > 0f);
     }
 
     [Fact]
