@@ -18,7 +18,8 @@ public class LocalTests : GameTest
         AssertFollows(Find<Player1>().transform, 5.12f);
         WaitFor(() => manager.GameWonUI.activeSelf, 60f, "Player1.Accelerate");
         Assert.False(manager.GameWon2UI.activeSelf);
-        Assert.Equal((1, 1), (Saved().WinsLocal, Saved().TimesLocal));
+        GameManager saved = Saved();
+        Assert.Equal((1, 1), (saved.WinsLocal, saved.TimesLocal));
 
         Do("LocalManager.ResetLevel", "wait 0.02");
         manager = Find<LocalManager>();
@@ -27,7 +28,8 @@ public class LocalTests : GameTest
         AssertFollows(Find<Player2>().transform, 13.64f);
         WaitFor(() => manager.GameWon2UI.activeSelf, 60f, "Player2.Accelerate");
         Assert.False(manager.GameWonUI.activeSelf);
-        Assert.Equal((1, 0, 2), (Saved().LossesLocal, Saved().WinsRowLocal, Saved().TimesLocal));
+        saved = Saved();
+        Assert.Equal((1, 0, 2), (saved.LossesLocal, saved.WinsRowLocal, saved.TimesLocal));
     }
 
     /// <summary>

@@ -24,7 +24,8 @@ public class MenuTests : GameTest
         AssertUnlocked(shop, true);
 
         Do("Shop.SetArrow3", "Shop.SetBackground4", "wait 0.02");
-        Assert.True(Saved().Arrow3 && Saved().Background4 && !Saved().Arrow1 && !Saved().Background1);
+        GameManager saved = Saved();
+        Assert.True(saved.Arrow3 && saved.Background4 && !saved.Arrow1 && !saved.Background1);
         for (int i = 1; i <= 5; i++)
         {
             Assert.Equal(i == 3, Field<GameObject>(shop, "Arrow" + i + "Check").activeSelf);

@@ -35,12 +35,13 @@ public class PartsTests : GameTest
         Do("load Single", "wait 6", "touch FinishLine Player");
         Assert.False(Find<Player>().GameRunning);
         Assert.True(Find<GameController>().GameWonUI.activeSelf);
-        Assert.Equal((1, 1), (Saved().WinsSingle, Saved().WinsRowSingle));
+        GameManager saved = Saved();
+        Assert.Equal((1, 1), (saved.WinsSingle, saved.WinsRowSingle));
 
         Do("GameController.ResetLevel", "wait 6", "touch FinishLine Computer");
         Assert.False(Find<Player>().GameRunning);
         Assert.True(Find<GameController>().GameLostUI.activeSelf && !Find<GameController>().GameWonUI.activeSelf);
-        GameManager saved = Saved();
+        saved = Saved();
         Assert.Equal((1, 1, 0), (saved.WinsSingle, saved.LossesSingle, saved.WinsRowSingle));
     }
 
