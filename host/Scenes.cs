@@ -201,9 +201,4 @@ public static class Scenes
         }
         return null;
     }
-
-    public static T Find<T>() where T : Component
-    {
-        return (T)Find(typeof(T));
-    }
 }

@@ -64,7 +64,7 @@ public abstract class GameTest : IDisposable
 
     protected static T Find<T>() where T : Component
     {
-        return Scenes.Find<T>();
+        return (T)Scenes.Find(typeof(T));
     }
 
     protected static T Field<T>(object script, string name)
