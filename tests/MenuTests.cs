@@ -73,7 +73,7 @@ public class MenuTests : GameTest
         StatisticsText statistics = Find<StatisticsText>();
         Assert.Equal(new[] { "5", "6", "4", "7", "3", "8" }, new[] { statistics.WinsSingle.text, statistics.LossesSingle.text,
             statistics.WinsLocal.text, statistics.LossesLocal.text, statistics.WinsOnline.text, statistics.LossesOnline.text });
-        Assert.Equal("02:05", Find<BestDistance>().GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("02:05", Label<BestDistance>());
         Assert.Equal(new[] { "12/25", "63/50", "11/10", "2/25" }, new[] { Label<Bull2Unlock>(), Label<Bull3Unlock>(), Label<Bull4Unlock>(), Label<Bull5Unlock>() });
     }
 
