@@ -112,7 +112,7 @@ public class LocalCamera : MonoBehaviour
     public void FollowPlayer()
     {
         // Small random shake added every frame, each axis with its own part.
-        Vector3 offsetPos = (Vector3)Random.insideUnitCircle * 0.05f;
+        Vector3 offsetPos = Random.insideUnitCircle * 0.05f;
         // The camera follows the player with the larger z. On a tie it follows player1.
         if (player1.transform.position.z >= player2.transform.position.z)
         {
