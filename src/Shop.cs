@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Unlockables screen for five arrow skins and five backgrounds. Unlock and selection state lives
+/// Unlockables screen for five men (Arrow) and five bulls (Background). Unlock and selection state lives
 /// on GameManager.GM, and this class only reads it, sets it and mirrors it into the UI.
 /// </summary>
 public class Shop : MonoBehaviour
